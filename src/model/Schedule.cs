@@ -1,0 +1,6 @@
+namespace DrariVia.model
+{
+    public class Schedule
+    {
+    }
+}
