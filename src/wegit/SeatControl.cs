@@ -345,9 +345,8 @@ namespace DrariVia.wegit
                         DropSucc = !ticket.Selected;
                         ticket.Selected = true;
                         selectedSeat = ticket;
-                        // Draws image index 5 by number, not through GetTicketPicIntex, so a
-                        // dropped seat uses the list's sixth image while a clicked seat uses index
-                        // 6 (pic_selected).
+                        // Draws image index 5 by number, not through GetTicketPicIntex; it is
+                        // pic_selected, so a dropped seat looks like a clicked one.
                         g.DrawImage(IL1.Images[5], selectedSeat.colIndex * IL1.ImageSize.Width, selectedSeat.rowIndex * IL1.ImageSize.Height);
                         SelectedSeats.Add(ticket);
                         WriteText(ticket, g);
@@ -439,9 +438,9 @@ namespace DrariVia.wegit
         //===============Image key=============
         int pic_avable = 0;
         int pic_sold = 1;
-        int pic_hold = 5;
+        int pic_hold = 6;
         int pic_booking = 2;
-        int pic_selected = 6;
+        int pic_selected = 5;
 
         public int GetTicketPicIntex(Ticket t)
         {
