@@ -33,6 +33,8 @@ namespace DrariVia.wegit
         {
             InitializeComponent();
             this.SetStyle(ControlStyles.UserPaint, true);
+            Add_Events();
+            NullImage = IL2.Images[0];
         }
 
         public SeatControl(System.ComponentModel.IContainer container)
@@ -43,8 +45,6 @@ namespace DrariVia.wegit
             container.Add(this);
             InitializeComponent();
             Add_Events();
-            // NullImage is set only in this constructor; the parameterless one leaves it null and
-            // does not hook Paint or MouseClick.
             NullImage = IL2.Images[0];
         }
 
