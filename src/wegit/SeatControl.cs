@@ -340,15 +340,15 @@ namespace DrariVia.wegit
 
                         Graphics g = this.CreateGraphics();
                         // A drop counts as successful only when the seat was not already selected,
-                        // so dropping twice on the same seat moves the dragged item once but adds
-                        // the ticket to SelectedSeats again.
+                        // so dropping twice on the same seat moves the dragged item and adds the
+                        // ticket to SelectedSeats once.
                         DropSucc = !ticket.Selected;
                         ticket.Selected = true;
                         selectedSeat = ticket;
                         // Draws image index 5 by number, not through GetTicketPicIntex; it is
                         // pic_selected, so a dropped seat looks like a clicked one.
                         g.DrawImage(IL1.Images[5], selectedSeat.colIndex * IL1.ImageSize.Width, selectedSeat.rowIndex * IL1.ImageSize.Height);
-                        SelectedSeats.Add(ticket);
+                        if (DropSucc) SelectedSeats.Add(ticket);
                         WriteText(ticket, g);
                         if (Selected != null)
                         {
