@@ -168,7 +168,8 @@ namespace DrariVia.wegit
         #region ==================== Drawing ====================
         /// <summary>
         /// Every invalidation, including Refresh and any repaint request, drops the whole selection
-        /// list and the single selected seat. Selection survives only until the next invalidate.
+        /// list and the single selected seat, and unmarks the seats that were in the list, so they
+        /// are drawn unselected. Selection survives only until the next invalidate.
         /// </summary>
         protected override void OnInvalidated(InvalidateEventArgs e)
         {
@@ -177,6 +178,7 @@ namespace DrariVia.wegit
             // hence the check.
             if (SelectedSeats != null)
             {
+                foreach (Ticket t in SelectedSeats) t.Selected = false;
                 SelectedSeats.Clear();
             }
             if (selectedSeat != null)

@@ -160,9 +160,15 @@ namespace DrariVia.Tests
         }
 
         [Fact]
-        public void EmptrySelectedClearAndNoDataModeDropTheSelection()
+        public void RefreshEmptrySelectedClearAndNoDataModeDropTheSelection()
         {
             HostedSeatControl control = Show(Seat("A1", 0, 0, ""), Seat("A2", 0, 1, ""));
+
+            control.ClickAt(MouseButtons.Left, 30, 35);
+            control.Refresh();
+            Assert.False(control.SeatList[0].Selected);
+            Assert.Null(control.SelectedSeat);
+            Assert.Empty(control.SelectedSeats);
 
             control.ClickAt(MouseButtons.Left, 30, 35);
             control.EmptrySelected();
