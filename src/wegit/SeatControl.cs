@@ -75,6 +75,7 @@ namespace DrariVia.wegit
                 Font f1 = new Font("Zawgyi-One", 8, FontStyle.Bold);
                 PointF drawPoin1 = new PointF(s.colIndex * IL1.ImageSize.Width + 10, s.rowIndex * IL1.ImageSize.Height + 10);
                 g.DrawString(passager, f1, drawBrush, drawPoin1);
+                f1.Dispose();
             }
             if (s.remark != null && !string.IsNullOrEmpty(s.remark.Trim()))
             {
@@ -82,7 +83,10 @@ namespace DrariVia.wegit
                 string format = s.remark.Length > 9 ? s.remark.Substring(0, 9) : s.remark;
                 PointF drawPoin1 = new PointF(s.colIndex * IL1.ImageSize.Width + 15, s.rowIndex * IL1.ImageSize.Height + 50);
                 g.DrawString(format, f1, drawBrush, drawPoin1);
+                f1.Dispose();
             }
+            f.Dispose();
+            drawBrush.Dispose();
         }
 
         public void EmptrySelected()
@@ -103,6 +107,7 @@ namespace DrariVia.wegit
                 // Fills the full control with the background first, so seats removed from SeatList
                 // disappear.
                 g.FillRectangle(brush, new Rectangle(new Point(0, 0), this.Size));
+                brush.Dispose();
                 if (SeatList.Count > 0)
                 {
                     foreach (Ticket t in SeatList)
@@ -118,11 +123,14 @@ namespace DrariVia.wegit
                         }
                     }
                 }
-                g.Dispose();
                 GC.Collect();
             }
             catch
             {
+            }
+            finally
+            {
+                g.Dispose();
             }
         }
 
@@ -281,6 +289,7 @@ namespace DrariVia.wegit
                             SelectedSeats.Remove(ticket);
                         }
                         WriteText(ticket, g);
+                        g.Dispose();
                         if (Selected != null) Selected(ticket, e);
 
                     }
@@ -352,6 +361,7 @@ namespace DrariVia.wegit
                         g.DrawImage(IL1.Images[5], selectedSeat.colIndex * IL1.ImageSize.Width, selectedSeat.rowIndex * IL1.ImageSize.Height);
                         if (DropSucc) SelectedSeats.Add(ticket);
                         WriteText(ticket, g);
+                        g.Dispose();
                         if (Selected != null)
                         {
                             // The dragged item is read under the data format name
