@@ -92,6 +92,7 @@ namespace DrariVia.wegit
         public void EmptrySelected()
         {
             selectedSeat = null;
+            foreach (Ticket t in SelectedSeats) t.Selected = false;
             SelectedSeats = null;
             SelectedSeats = new List<Ticket>();
         }

@@ -172,6 +172,7 @@ namespace DrariVia.Tests
 
             control.ClickAt(MouseButtons.Left, 30, 35);
             control.EmptrySelected();
+            Assert.False(control.SeatList[0].Selected);
             Assert.Null(control.SelectedSeat);
             Assert.Empty(control.SelectedSeats);
             Assert.Equal(2, control.SeatList.Count);
