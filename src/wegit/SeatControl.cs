@@ -357,9 +357,7 @@ namespace DrariVia.wegit
                         DropSucc = !ticket.Selected;
                         ticket.Selected = true;
                         selectedSeat = ticket;
-                        // Draws image index 5 by number, not through GetTicketPicIntex; it is
-                        // pic_selected, so a dropped seat looks like a clicked one.
-                        g.DrawImage(IL1.Images[5], selectedSeat.colIndex * IL1.ImageSize.Width, selectedSeat.rowIndex * IL1.ImageSize.Height);
+                        g.DrawImage(IL1.Images[pic_selected], selectedSeat.colIndex * IL1.ImageSize.Width, selectedSeat.rowIndex * IL1.ImageSize.Height);
                         if (DropSucc) SelectedSeats.Add(ticket);
                         WriteText(ticket, g);
                         g.Dispose();
