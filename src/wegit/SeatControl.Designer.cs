@@ -36,7 +36,7 @@ namespace DrariVia.wegit
             this.menus_cancel = new System.Windows.Forms.ToolStripMenuItem();
             this.menus_refresh = new System.Windows.Forms.ToolStripMenuItem();
             this.menus_selectall = new System.Windows.Forms.ToolStripMenuItem();
-            this.menus_unselelctall = new System.Windows.Forms.ToolStripMenuItem();
+            this.menus_unselectall = new System.Windows.Forms.ToolStripMenuItem();
             this.IL1 = new System.Windows.Forms.ImageList(this.components);
             this.IL2 = new System.Windows.Forms.ImageList(this.components);
             this.menuStrip1.SuspendLayout();
@@ -51,7 +51,7 @@ namespace DrariVia.wegit
             this.menus_cancel,
             this.menus_refresh,
             this.menus_selectall,
-            this.menus_unselelctall});
+            this.menus_unselectall});
             this.menuStrip1.Name = "menuStrip1";
             this.menuStrip1.Size = new System.Drawing.Size(137, 136);
             this.menuStrip1.Text = "menuStrip1";
@@ -86,11 +86,11 @@ namespace DrariVia.wegit
             this.menus_selectall.Size = new System.Drawing.Size(136, 22);
             this.menus_selectall.Text = "Select All";
             // 
-            // menus_unselelctall
+            // menus_unselectall
             // 
-            this.menus_unselelctall.Name = "menus_unselelctall";
-            this.menus_unselelctall.Size = new System.Drawing.Size(136, 22);
-            this.menus_unselelctall.Text = "Unselect All";
+            this.menus_unselectall.Name = "menus_unselectall";
+            this.menus_unselectall.Size = new System.Drawing.Size(136, 22);
+            this.menus_unselectall.Text = "Unselect All";
             // 
             // IL1
             // 
@@ -130,7 +130,7 @@ namespace DrariVia.wegit
         private System.Windows.Forms.ContextMenuStrip menuStrip1;
         private System.Windows.Forms.ToolStripMenuItem menus_refresh;
         private System.Windows.Forms.ToolStripMenuItem menus_selectall;
-        private System.Windows.Forms.ToolStripMenuItem menus_unselelctall;
+        private System.Windows.Forms.ToolStripMenuItem menus_unselectall;
         private System.Windows.Forms.ToolStripMenuItem menus_booking;
         private System.Windows.Forms.ToolStripMenuItem menus_sale;
         private System.Windows.Forms.ToolStripMenuItem menus_cancel;

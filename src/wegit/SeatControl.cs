@@ -73,16 +73,16 @@ namespace DrariVia.wegit
             {
                 string passager = s.passager.Length > 9 ? s.passager.Substring(0, 9) : s.passager;
                 Font f1 = new Font("Zawgyi-One", 8, FontStyle.Bold);
-                PointF drawPoin1 = new PointF(s.colIndex * IL1.ImageSize.Width + 10, s.rowIndex * IL1.ImageSize.Height + 10);
-                g.DrawString(passager, f1, drawBrush, drawPoin1);
+                PointF drawPoint1 = new PointF(s.colIndex * IL1.ImageSize.Width + 10, s.rowIndex * IL1.ImageSize.Height + 10);
+                g.DrawString(passager, f1, drawBrush, drawPoint1);
                 f1.Dispose();
             }
             if (s.remark != null && !string.IsNullOrEmpty(s.remark.Trim()))
             {
                 Font f1 = new Font("Zawgyi-One", 8, FontStyle.Bold);
-                string format = s.remark.Length > 9 ? s.remark.Substring(0, 9) : s.remark;
-                PointF drawPoin1 = new PointF(s.colIndex * IL1.ImageSize.Width + 15, s.rowIndex * IL1.ImageSize.Height + 50);
-                g.DrawString(format, f1, drawBrush, drawPoin1);
+                string remark = s.remark.Length > 9 ? s.remark.Substring(0, 9) : s.remark;
+                PointF drawPoint1 = new PointF(s.colIndex * IL1.ImageSize.Width + 15, s.rowIndex * IL1.ImageSize.Height + 50);
+                g.DrawString(remark, f1, drawBrush, drawPoint1);
                 f1.Dispose();
             }
             f.Dispose();
@@ -447,7 +447,7 @@ namespace DrariVia.wegit
 
 
         //===============Image key=============
-        int pic_avable = 0;
+        int pic_available = 0;
         int pic_sold = 1;
         int pic_hold = 6;
         int pic_booking = 2;
@@ -483,11 +483,11 @@ namespace DrariVia.wegit
             }
             else if (t.status.Trim() == string.Empty)
             {
-                return pic_avable;
+                return pic_available;
             }
             // Any status not recognized is drawn with the available image, while CheckTicketStatus
             // reports it as invalide and draws it with NullImage, so the two methods differ here.
-            return pic_avable;
+            return pic_available;
         }
 
         private void SeatControl_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
